@@ -208,6 +208,7 @@ namespace Project
             this.richTextBoxTx0.Size = new System.Drawing.Size(570, 108);
             this.richTextBoxTx0.TabIndex = 9;
             this.richTextBoxTx0.Text = "";
+            this.richTextBoxTx0.TextChanged += new System.EventHandler(this.richTextBoxTx0_TextChanged);
             // 
             // richTextBoxRx0
             // 
@@ -273,7 +274,7 @@ namespace Project
             this.richTextBoxTx1.Size = new System.Drawing.Size(570, 108);
             this.richTextBoxTx1.TabIndex = 4;
             this.richTextBoxTx1.Text = "";
-            this.richTextBoxTx1.TextChanged += new System.EventHandler(this.richTextBoxTx0_TextChanged);
+            this.richTextBoxTx1.TextChanged += new System.EventHandler(this.richTextBoxTx1_TextChanged);
             // 
             // tabPageUART2
             // 
@@ -324,7 +325,7 @@ namespace Project
             this.richTextBoxTx2.Size = new System.Drawing.Size(570, 108);
             this.richTextBoxTx2.TabIndex = 6;
             this.richTextBoxTx2.Text = "";
-            this.richTextBoxTx2.TextChanged += new System.EventHandler(this.richTextBoxTx1_TextChanged);
+            this.richTextBoxTx2.TextChanged += new System.EventHandler(this.richTextBoxTx2_TextChanged);
             // 
             // richTextBoxRx2
             // 
@@ -388,7 +389,7 @@ namespace Project
             this.richTextBoxTx3.Size = new System.Drawing.Size(570, 108);
             this.richTextBoxTx3.TabIndex = 6;
             this.richTextBoxTx3.Text = "";
-            this.richTextBoxTx3.TextChanged += new System.EventHandler(this.richTextBoxTx2_TextChanged);
+            this.richTextBoxTx3.TextChanged += new System.EventHandler(this.richTextBoxTx3_TextChanged);
             // 
             // richTextBoxRx3
             // 
