@@ -96,10 +96,8 @@ class Module:
     def iap(self, frame):
         ident, cmd, payload = frame[1], frame[2], frame[5:-1]
         address = int.from_bytes(payload[0:4], "little")
-        if cmd == 0x03:
-            size = len(payload) - 4
-        else:
-            size = int.from_bytes(payload[4:8], "little") if cmd != 0x02 else PAGE_SIZE
+        # handshake and check name a size; erase takes a page, program the bytes it carries
+        size = {0x02: PAGE_SIZE, 0x03: len(payload) - 4}.get(cmd, int.from_bytes(payload[4:8], "little"))
         offset = address - FLASH_BASE
         ok = len(payload) >= 4 and 0 <= offset and offset + size <= FLASH_SIZE
         answer = bytes([0 if ok else 1])
