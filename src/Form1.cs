@@ -763,7 +763,7 @@ namespace Project
                         byte[] byteArray = Enumerable.Range(0, pswd.Length / 2)
                                                     .Select(i => Convert.ToByte(pswd.Substring(i * 2, 2), 16))
                                                     .ToArray();
-                        textBoxTelemPSWD.Text = Encoding.UTF8.GetString(byteArray);
+                        textBoxTelemPSWD.Text = Encoding.Default.GetString(byteArray);
                     }
                 }
                 // The reply must begin with interface 2; the first quoted field is taken as the
@@ -931,19 +931,20 @@ namespace Project
         /// </summary>
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
+            tabControlSync = false;
             if (RLinkRegistersRead(13, 2))
             {
                 if ((reg.Reg16Read(14) & 1) != 0)
                 {
-                    tabControlSync = true;
                     // The low 3 bits of register 13 take the tab index and the other bits are
                     // kept. For example, 0x0013 on tab 2 becomes 0x0010 | 2 = 0x0012.
-                    // tabControlSync is set before the write, whether or not it succeeds.
+                    // tabControlSync is set only when the module confirms the write, so
+                    // timer1_Tick retries a failed one.
                     int channel = reg.Reg16Read(13);
                     channel &= ~0x7;
                     channel |= tabControl1.SelectedIndex;
                     reg.Reg16Write(13, (ushort)channel);
-                    RLinkRegistersWrite(13, 1);
+                    tabControlSync = RLinkRegistersWrite(13, 1);
                     // This tests the local copy just written, so it is true exactly when the
                     // selected tab is index 4, the config tab. That tab then loads both the AT and
                     // the register settings.
@@ -1351,7 +1352,7 @@ namespace Project
                 {
                     // Spaces are removed and a final odd digit is dropped: "41 42 4" becomes
                     // "41424", length 4 is used, and bytes 0x41 0x42 are sent. Invalid hex throws
-                    // and is ignored silently.
+                    // and is reported as a failed send.
                     txtx = txtx.Replace(" ", "");
                     int len = txtx.Length / 2 * 2;
                     byte[] tx = new byte[len / 2];
@@ -1372,7 +1373,7 @@ namespace Project
             }
             catch
             {
-
+                MessageBoxShow("发送失败！");
             }
         }
 

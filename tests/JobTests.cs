@@ -152,7 +152,7 @@ public class JobTests : IClassFixture<Module>
             Assert.Equal(new byte[] { 0x41, 0x42 }, send("41 42"));
             Assert.Empty(send(""));
             Assert.Empty(send("4G"));
-            Assert.Empty(dialogs.Seen);
+            Assert.Equal(new[] { "发送失败！" }, dialogs.Seen);
         }
     }
 
