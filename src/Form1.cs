@@ -198,14 +198,14 @@ namespace Project
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             // 构造数据文件的完整路径
-            string binDirectory = Path.Combine(Application.StartupPath, "comboBoxTx0.txt");
+            string filePath0 = Path.Combine(Application.StartupPath, "comboBoxTx0.txt");
             string filePath1 = Path.Combine(Application.StartupPath, "comboBoxTx1.txt");
             string filePath2 = Path.Combine(Application.StartupPath, "comboBoxTx2.txt");
             string filePath3 = Path.Combine(Application.StartupPath, "comboBoxTx3.txt");
             try
             {
                 // 1) 写 comboBoxTx0 的元素
-                using (FileStream fs0 = new FileStream(binDirectory, FileMode.Create, FileAccess.Write))
+                using (FileStream fs0 = new FileStream(filePath0, FileMode.Create, FileAccess.Write))
                 using (StreamWriter sw0 = new StreamWriter(fs0, Encoding.UTF8))
                 {
                     int count0 = 0;
@@ -319,7 +319,7 @@ namespace Project
             try
             {
                 // 构造数据文件的完整路径
-                string binDirectory = Path.Combine(Application.StartupPath, "comboBoxTx0.txt");
+                string filePath0 = Path.Combine(Application.StartupPath, "comboBoxTx0.txt");
                 string filePath1 = Path.Combine(Application.StartupPath, "comboBoxTx1.txt");
                 string filePath2 = Path.Combine(Application.StartupPath, "comboBoxTx2.txt");
                 string filePath3 = Path.Combine(Application.StartupPath, "comboBoxTx3.txt");
@@ -330,7 +330,7 @@ namespace Project
                 comboBoxTx3.Items.Clear();
 
                 // 打开文件进行读取（先读 UTF-8，后面反转义时要用同样的方式写回去）
-                using (FileStream fileStream0 = new FileStream(binDirectory, FileMode.OpenOrCreate, FileAccess.Read))
+                using (FileStream fileStream0 = new FileStream(filePath0, FileMode.OpenOrCreate, FileAccess.Read))
                 using (StreamReader reader0 = new StreamReader(fileStream0, Encoding.UTF8))
                 {
                     string line;
@@ -732,12 +732,12 @@ namespace Project
                     string str = Encoding.UTF8.GetString(rxBuffer, 0, rxn);
                     if (str.StartsWith("\r\n^DAOCNDI: "))
                     {
-                        UInt16 power = System.Convert.ToUInt16(str.Substring(12, 4), 16);
-                        if (power == 1024)
+                        UInt16 band = System.Convert.ToUInt16(str.Substring(12, 4), 16);
+                        if (band == 1024)
                         {
                             comboBoxTelemFreq.SelectedIndex = 0;
                         }
-                        else if (power == 4)
+                        else if (band == 4)
                         {
                             comboBoxTelemFreq.SelectedIndex = 1;
                         }
@@ -1066,9 +1066,9 @@ namespace Project
                     MessageBoxShow("密码过长，最多32个字符！");
                     return;
                 }
-                byte[] utf8Bytes = Encoding.Default.GetBytes(textBoxTelemPSWD.Text);
+                byte[] pswdBytes = Encoding.Default.GetBytes(textBoxTelemPSWD.Text);
                 // 将字节数组转换为十六进制字符串
-                var pswd = BitConverter.ToString(utf8Bytes).Replace("-", "");
+                var pswd = BitConverter.ToString(pswdBytes).Replace("-", "");
 
                 string txStr = "AT^DAPI=\"" + pswd + "\"\r\n";
 
@@ -1288,77 +1288,77 @@ namespace Project
             
             try
             {
-                string txtx="";
+                string txText="";
                 if(tabControl1.SelectedIndex == 0)
                 {
                     // The text goes to the top of the history unless it is empty, equals the
                     // newest entry, or contains "AT*DEVSNSET". Selecting index 0 fires
                     // comboBoxTx0_SelectedIndexChanged, which writes the same text back into the
                     // box.
-                    txtx = richTextBoxTx0.Text;
+                    txText = richTextBoxTx0.Text;
                     // 去重后再添加
-                    if (txtx != ""
-                        && (comboBoxTx0.Items.Count == 0 || comboBoxTx0.Items[0].ToString() != txtx)
-                        && !txtx.Contains("AT*DEVSNSET")
+                    if (txText != ""
+                        && (comboBoxTx0.Items.Count == 0 || comboBoxTx0.Items[0].ToString() != txText)
+                        && !txText.Contains("AT*DEVSNSET")
                         )
                     {
-                        comboBoxTx0.Items.Insert(0, txtx);
+                        comboBoxTx0.Items.Insert(0, txText);
                         comboBoxTx0.SelectedIndex = 0;
                     }
                 }
                 else if (tabControl1.SelectedIndex == 1)
                 {
-                    txtx = richTextBoxTx1.Text;
+                    txText = richTextBoxTx1.Text;
                     // 去重后再添加
-                    if (txtx != ""
-                        && (comboBoxTx1.Items.Count == 0 || comboBoxTx1.Items[0].ToString() != txtx)
-                        && !txtx.Contains("AT*DEVSNSET")
+                    if (txText != ""
+                        && (comboBoxTx1.Items.Count == 0 || comboBoxTx1.Items[0].ToString() != txText)
+                        && !txText.Contains("AT*DEVSNSET")
                         )
                     {
-                        comboBoxTx1.Items.Insert(0, txtx);
+                        comboBoxTx1.Items.Insert(0, txText);
                         comboBoxTx1.SelectedIndex = 0;
                     }
                 }
                 else if (tabControl1.SelectedIndex == 2)
                 {
-                    txtx = richTextBoxTx2.Text;
+                    txText = richTextBoxTx2.Text;
                     // 去重后再添加
-                    if (txtx != ""
-                        && (comboBoxTx2.Items.Count == 0 || comboBoxTx2.Items[0].ToString() != txtx)
-                        && !txtx.Contains("AT*DEVSNSET")
+                    if (txText != ""
+                        && (comboBoxTx2.Items.Count == 0 || comboBoxTx2.Items[0].ToString() != txText)
+                        && !txText.Contains("AT*DEVSNSET")
                         )
                     {
-                        comboBoxTx2.Items.Insert(0, txtx);
+                        comboBoxTx2.Items.Insert(0, txText);
                         comboBoxTx2.SelectedIndex = 0;
                     }
                 }
                 else if (tabControl1.SelectedIndex == 3)
                 {
-                    txtx = richTextBoxTx3.Text;
+                    txText = richTextBoxTx3.Text;
                     // 去重后再添加
-                    if (txtx != ""
-                        && (comboBoxTx3.Items.Count == 0 || comboBoxTx3.Items[0].ToString() != txtx)
-                        && !txtx.Contains("AT*DEVSNSET")
+                    if (txText != ""
+                        && (comboBoxTx3.Items.Count == 0 || comboBoxTx3.Items[0].ToString() != txText)
+                        && !txText.Contains("AT*DEVSNSET")
                         )
                     {
-                        comboBoxTx3.Items.Insert(0, txtx);
+                        comboBoxTx3.Items.Insert(0, txText);
                         comboBoxTx3.SelectedIndex = 0;
                     }
                 }
-                // The config tab (index 4) leaves txtx empty, so nothing is sent.
-                if (txtx == "")
+                // The config tab (index 4) leaves txText empty, so nothing is sent.
+                if (txText == "")
                     return;
                 if (radioButtonTxHEX.Checked)
                 {
                     // Spaces are removed and a final odd digit is dropped: "41 42 4" becomes
                     // "41424", length 4 is used, and bytes 0x41 0x42 are sent. Invalid hex throws
                     // and is reported as a failed send.
-                    txtx = txtx.Replace(" ", "");
-                    int len = txtx.Length / 2 * 2;
+                    txText = txText.Replace(" ", "");
+                    int len = txText.Length / 2 * 2;
                     byte[] tx = new byte[len / 2];
                     for (int i = 0; i < len; i += 2)
                     {
-                        tx[i / 2] = System.Convert.ToByte(txtx.Substring(i, 2), 16);
+                        tx[i / 2] = System.Convert.ToByte(txText.Substring(i, 2), 16);
                     }
                     serialPort.Write(tx, 0, tx.Length);
                 }
@@ -1366,8 +1366,8 @@ namespace Project
                 {
                     // RichTextBox stores line breaks as \n, so they are widened to CRLF. ASCII
                     // encoding sends characters above 0x7F as '?'.
-                    txtx = txtx.Replace("\n", "\r\n");
-                    byte[] tx = Encoding.ASCII.GetBytes(txtx);
+                    txText = txText.Replace("\n", "\r\n");
+                    byte[] tx = Encoding.ASCII.GetBytes(txText);
                     serialPort.Write(tx, 0, tx.Length);
                 }
             }
