@@ -532,14 +532,14 @@ namespace Project
         }
 
         /// <summary>
-        /// Sends 'number' registers starting at address with command code 0x22. Callers store the
+        /// Sends 'number' registers starting at address with the write command. Callers store the
         /// values in reg.regTable beforehand. Waits 30 ms for a reply of at least 6 bytes, and
         /// returns true only when reg.RLinkParse accepts the reply and it is a write response.
         /// </summary>
         bool RLinkRegistersWrite(UInt16 address, int number)
         {
             Registers.RLink rlink = new Registers.RLink();
-            int txn = reg.RLinkPack(txBuffer, 0x22, address, (byte)number);
+            int txn = reg.RLinkPack(txBuffer, (byte)Registers.RLINK.RLINK_WRITE, address, (byte)number);
             int rxn = Transfer(txBuffer, txn, 30, rxBuffer, 6);
             if (reg.RLinkParse(ref rlink, rxBuffer, rxn))
             {
@@ -550,14 +550,14 @@ namespace Project
         }
 
         /// <summary>
-        /// Requests 'number' registers with code 0x03 and waits for number*2+6 bytes; for example,
-        /// 13 registers need 32 bytes. On a read response, each returned word is copied into
+        /// Requests 'number' registers with the read command and waits for number*2+6 bytes; for
+        /// example, 13 registers need 32 bytes. On a read response, each returned word is copied into
         /// reg.regTable from the reply's own address upward, so the local table mirrors the module.
         /// </summary>
         bool RLinkRegistersRead(UInt16 address, int number)
         {
             Registers.RLink rlink = new Registers.RLink();
-            int txn = reg.RLinkPack(txBuffer, 0x03, address, (byte)number);
+            int txn = reg.RLinkPack(txBuffer, (byte)Registers.RLINK.RLINK_READ, address, (byte)number);
             int rxn = Transfer(txBuffer, txn, 30, rxBuffer, number * 2 + 6);
             if (reg.RLinkParse(ref rlink, rxBuffer, rxn))
             {
@@ -975,10 +975,10 @@ namespace Project
         //保存参数
         private void buttonParamSave_Click(object sender, EventArgs e)
         {
-            // Sends reg.RLinkPack's frame with code 0x01 and arguments 0x02, 0x00, then waits 300
+            // Sends reg.RLinkPack's control frame with arguments 0x02, 0x00, then waits 300
             // ms. Only a write response counts as success.
             Registers.RLink rlink = new Registers.RLink();
-            int txn = reg.RLinkPack(txBuffer, 0x01, 0x02, 0x00);
+            int txn = reg.RLinkPack(txBuffer, (byte)Registers.RLINK.RLINK_CONTROL, 0x02, 0x00);
             int rxn = Transfer(txBuffer, txn, 300, rxBuffer, 6);
             if (reg.RLinkParse(ref rlink, rxBuffer, rxn))
             {
