@@ -860,9 +860,9 @@ namespace Project
                     // Registers 4–6 hold indices into the 9600…230400 list; for example, 4 selects
                     // 115200. A value above 5 throws, and the catch leaves the remaining controls
                     // unchanged.
-                    comboBoxUart1BPS.SelectedIndex = (int)reg.regTable[4];
-                    comboBoxUart2BPS.SelectedIndex = (int)reg.regTable[5];
-                    comboBoxUart3BPS.SelectedIndex = (int)reg.regTable[6];
+                    comboBoxUart1BPS.SelectedIndex = reg.regTable[4];
+                    comboBoxUart2BPS.SelectedIndex = reg.regTable[5];
+                    comboBoxUart3BPS.SelectedIndex = reg.regTable[6];
                     paramUpdated = true;
                 }
             }
@@ -1155,7 +1155,7 @@ namespace Project
                     return;
                 }
 
-                string txStr = "AT^UARTIP1=\"B921600\",0,1,1," + localPort.ToString() + ",\"0.0.0.0\"," + remotePort.ToString() + ",\"" + textBoxUartRIP.Text.ToString() + "\"\r\n";
+                string txStr = "AT^UARTIP1=\"B921600\",0,1,1," + localPort.ToString() + ",\"0.0.0.0\"," + remotePort.ToString() + ",\"" + textBoxUartRIP.Text + "\"\r\n";
                 byte[] tx = Encoding.Default.GetBytes(txStr);
                 int rxn = Transfer(tx, tx.Length, 1500, rxBuffer, 4);
                 if (rxn > 0)
@@ -1632,10 +1632,9 @@ namespace Project
         private void richTextBoxRx0_DoubleClick(object sender, EventArgs e)
         {
             // 清除 richTextBoxRx 的内容
-            var buttons = MessageBoxButtons.OKCancel;
             // Asks for confirmation before clearing, because a double-click can happen by
             // accident.
-            var result = MessageBox.Show("是否清除显示", "确认信息", buttons);
+            var result = MessageBox.Show("是否清除显示", "确认信息", MessageBoxButtons.OKCancel);
             if (result == DialogResult.OK)
                 richTextBoxRx0.Clear(); // 清除显示内容
         }
@@ -1644,8 +1643,7 @@ namespace Project
         private void richTextBoxRx1_DoubleClick(object sender, EventArgs e)
         {
             // 清除 richTextBoxRx 的内容
-            var buttons = MessageBoxButtons.OKCancel;
-            var result = MessageBox.Show("是否清除显示", "确认信息", buttons);
+            var result = MessageBox.Show("是否清除显示", "确认信息", MessageBoxButtons.OKCancel);
             if (result == DialogResult.OK)
                 richTextBoxRx1.Clear(); // 清除显示内容
         }
@@ -1654,8 +1652,7 @@ namespace Project
         private void richTextBoxRx2_DoubleClick(object sender, EventArgs e)
         {
             // 清除 richTextBoxRx 的内容
-            var buttons = MessageBoxButtons.OKCancel;
-            var result = MessageBox.Show("是否清除显示", "确认信息", buttons);
+            var result = MessageBox.Show("是否清除显示", "确认信息", MessageBoxButtons.OKCancel);
             if (result == DialogResult.OK)
                 richTextBoxRx2.Clear(); // 清除显示内容
         }
@@ -1664,8 +1661,7 @@ namespace Project
         private void richTextBoxRx3_DoubleClick(object sender, EventArgs e)
         {
             // 清除 richTextBoxRx 的内容
-            var buttons = MessageBoxButtons.OKCancel;
-            var result = MessageBox.Show("是否清除显示", "确认信息", buttons);
+            var result = MessageBox.Show("是否清除显示", "确认信息", MessageBoxButtons.OKCancel);
             if (result == DialogResult.OK)
                 richTextBoxRx3.Clear(); // 清除显示内容
         }
