@@ -1431,14 +1431,14 @@ namespace Project
             e.DrawFocusRectangle();
         }
 
-        // 2. 选中项时，让富文本框内容跟着选中项改变
+        // 选中项时，让富文本框内容跟着选中项改变
         private void comboBoxTx0_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Picking a history entry copies it into the edit box for sending.
             richTextBoxTx0.Text = comboBoxTx0.SelectedItem.ToString();
         }
 
-        // 3. RichText 里的文本被修改后，字体重置为 Consolas 10.8 号
+        // RichText 里的文本被修改后，字体重置为 Consolas 10.8 号
         private void richTextBoxTx0_TextChanged(object sender, EventArgs e)
         {
             // Resets the font after each change, so pasted rich text does not keep its own
@@ -1494,14 +1494,14 @@ namespace Project
             e.DrawFocusRectangle();
         }
 
-        // 2. 选中项时，让富文本框内容跟着选中项改变
+        // 选中项时，让富文本框内容跟着选中项改变
         private void comboBoxTx1_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Same as for tab 0: the chosen entry goes into UART1's edit box.
             richTextBoxTx1.Text = comboBoxTx1.SelectedItem.ToString();
         }
 
-        // 3. RichText 里的文本被修改后，字体重置为 Consolas 10.8 号
+        // RichText 里的文本被修改后，字体重置为 Consolas 10.8 号
         private void richTextBoxTx1_TextChanged(object sender, EventArgs e)
         {
             richTextBoxTx1.Font = new Font("Consolas", 10.8f);
