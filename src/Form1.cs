@@ -551,8 +551,9 @@ namespace Project
 
         /// <summary>
         /// Requests 'number' registers with the read command and waits for number*2+6 bytes; for
-        /// example, 13 registers need 32 bytes. On a read response, each returned word is copied into
-        /// reg.regTable from the reply's own address upward, so the local table mirrors the module.
+        /// example, 13 registers need 32 bytes. On a read response, each returned word is copied
+        /// into reg.regTable from the reply's own address upward, so the local table mirrors the
+        /// module.
         /// </summary>
         bool RLinkRegistersRead(UInt16 address, int number)
         {
